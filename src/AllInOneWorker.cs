@@ -27,7 +27,7 @@ namespace SaaS925
         // exception still propagates.
         if (!constructed)
         {
-          NativeHeap.Free((void*)memory, 152ul);
+          NativeHeap.Free(memory, 152ul);
         }
       }
       m_actualWorker = worker;
@@ -49,7 +49,7 @@ namespace SaaS925
     {
       Dispose(true);
       // Cleanup already ran; skip the finalizer.
-      GC.SuppressFinalize((object)this);
+      GC.SuppressFinalize(this);
     }
   }
 }
