@@ -14,11 +14,10 @@ namespace SaaS925
     {
       Worker* memory = (Worker*)NativeHeap.Allocate(152ul);
       bool constructed = false;
-      Worker* worker;
       try
       {
         // A null allocation yields a null worker, skipping construction.
-        worker = memory != null ? NativeHeap.ConstructWorker(memory) : null;
+        m_actualWorker = memory != null ? NativeHeap.ConstructWorker(memory) : null;
         constructed = true;
       }
       finally
@@ -30,7 +29,6 @@ namespace SaaS925
           NativeHeap.Free(memory, 152ul);
         }
       }
-      m_actualWorker = worker;
       m_actualWorker2 = (Worker2*)NativeHeap.Allocate(1ul);
     }
     [HandleProcessCorruptedStateExceptions]
